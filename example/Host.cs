@@ -46,7 +46,7 @@ public static class Host
     {
         touching = null;
         var root = new GameObject("Canvas");
-        root.AddComponent<Menugit>();
+        if (scene.name != "menu") root.AddComponent<Menugit>();
         if (scene.name == "menu")
         {
             root.AddComponent<Start>();

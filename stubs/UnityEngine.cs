@@ -82,7 +82,7 @@ namespace UnityEngine
     }
 
     public enum ForceMode { Force, VelocityChange }
-    public enum RigidbodyConstraints { None, FreezePositionZ = 8 }
+    public enum RigidbodyConstraints { FreezePositionZ = 8 }
 
     public class Rigidbody : Component
     {
