@@ -26,11 +26,9 @@ public class Player : MonoBehaviour
             rb.AddForce(-sidewaysForce * Time.deltaTime, 0, 0, ForceMode.VelocityChange);
         }
 
-        Vector3 hepa = rb.position;
-
         // Falling below y = 0 shows game over every physics step for as long as the block stays
         // below.
-        if (hepa.y < 0f)
+        if (rb.position.y < 0f)
         {
             FindObjectOfType<PlayerColli>().gameoverpanel.SetActive(true);
             FindObjectOfType<PlayerColli>().joy.SetActive(false);
