@@ -7,7 +7,7 @@ public class joystick : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, I
 
     Image JoyArka;
     Image Joystick;
-    Vector3 giriliv;
+    Vector3 inputVector;
 
     public GameObject kup;
 
@@ -32,17 +32,17 @@ public class joystick : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, I
 
             // Only horizontal input is kept; y is multiplied by zero, and doubling x makes the
             // edge of the background equal to 1.
-            giriliv = new Vector3(pos.x * 2, 0 * pos.y, 0);
+            inputVector = new Vector3(pos.x * 2, 0 * pos.y, 0);
             // Clamps the input to length 1, so the knob never moves beyond half its own size.
-            giriliv = (giriliv.magnitude > 1.0f) ? giriliv.normalized: giriliv;
-            Joystick.rectTransform.anchoredPosition = new Vector3(giriliv.x * Joystick.rectTransform.sizeDelta.x / 2, giriliv.y * Joystick.rectTransform.sizeDelta.y / 2);
+            inputVector = (inputVector.magnitude > 1.0f) ? inputVector.normalized: inputVector;
+            Joystick.rectTransform.anchoredPosition = new Vector3(inputVector.x * Joystick.rectTransform.sizeDelta.x / 2, inputVector.y * Joystick.rectTransform.sizeDelta.y / 2);
 
         }
      }
      public void OnPointerUp(PointerEventData ped)
      {
         // Releasing the pointer stops movement and recentres the knob.
-        giriliv = Vector3.zero;
+        inputVector = Vector3.zero;
         Joystick.rectTransform.anchoredPosition = Vector3.zero;
 
      }
@@ -56,7 +56,7 @@ public class joystick : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, I
     {
         // Moves the transform directly instead of through physics; full deflection moves 10 units
         // per second sideways.
-        kup.transform.position += giriliv * Time.deltaTime * 10;
+        kup.transform.position += inputVector * Time.deltaTime * 10;
     }
     
     
