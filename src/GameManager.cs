@@ -6,7 +6,7 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Latches once per scene load, so only the first EndGame or EndGame2 call schedules a restart.
     /// </summary>
-    bool gameHasended = false;
+    bool gameHasEnded = false;
     public GameObject completelevel;
     public float restartDelay = 1f;
     public GameObject gameoverpanel;
@@ -15,9 +15,9 @@ public class GameManager : MonoBehaviour
     public void EndGame()
     {
         
-        if (gameHasended == false)
+        if (gameHasEnded == false)
         {
-            gameHasended = true;
+            gameHasEnded = true;
             Debug.Log("gg");
             // Restart is called by name through Invoke, so renaming that method would silently
             // break this call.
@@ -28,9 +28,9 @@ public class GameManager : MonoBehaviour
     public void EndGame2()
     {
 
-        if (gameHasended == false)
+        if (gameHasEnded == false)
         {
-            gameHasended = true;
+            gameHasEnded = true;
             Debug.Log("gg");
             // Same as EndGame but with the shorter delay, 0.5 s by default.
             Invoke("Restart", restartDelay2);
@@ -54,7 +54,7 @@ public class GameManager : MonoBehaviour
 
     void Restart()
     {
-        // Reloads the active scene by name, which resets every field including the gameHasended
+        // Reloads the active scene by name, which resets every field including the gameHasEnded
         // latch.
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
