@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class Player : MonoBehaviour
 {
     public Rigidbody rb;
-    public static int k;
+    public static int levelPassed;
     float forwardForce = 5000f;
     public float sidewaysForce = 500;
    
@@ -45,7 +45,7 @@ public class Player : MonoBehaviour
     public void levelgecis()
     {
         // Sets the shared static flag only past z = 250; nothing here clears it again.
-        if (rb.position.z > 250f) k = 1;
+        if (rb.position.z > 250f) levelPassed = 1;
     }
 
 }

@@ -133,15 +133,15 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_EndOfTrackHoldsZAndSetsK()
+    public void J12_EndOfTrackHoldsZAndSetsLevelPassed()
     {
-        Player.k = 0;
+        Player.levelPassed = 0;
         Play("1", "key - 10", "click Player.levelgecis");
-        Assert.Equal(0, Player.k);
+        Assert.Equal(0, Player.levelPassed);
         Finish();
         var z = Block.z;
         Host.Run("key - 10");
         Host.Run("click Player.levelgecis");
-        Assert.Equal((true, z, 1), (z > 260, Block.z, Player.k));
+        Assert.Equal((true, z, 1), (z > 260, Block.z, Player.levelPassed));
     }
 }
